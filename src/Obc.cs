@@ -1,0 +1,64 @@
+/*
+ * String extensions that remove regex matches using a pattern chosen by the E.G9 mode, pull a
+ * CDATA-style match out of text with a regex built on first use, and test whether a path names an
+ * existing file.
+ */
+using System.Text.RegularExpressions;
+using DwrUtility;
+using Tool.Models;
+
+namespace Tool.Common
+{
+    static class Obc
+    {
+        private static readonly Regex Rc = new Regex(Tg.Li);
+        private static readonly Regex RcF = new Regex(So.Rx);
+        internal static string Rsc(this string a)
+        {
+            if (a.IsWhiteSpace())
+            {
+                return a;
+            }
+
+            switch (E.G9)
+            {
+                case Dte.Yf:
+                    return RcF.Replace(a, "");
+                default:
+                    return Rc.Replace(a, "");
+            }
+        }
+
+
+        static Regex Rbd { get; set; }
+        /// <summary>
+        /// 获取<![CDATA[匹配的内容(首尾的"[]CDATA]]>")
+        /// 如果没有，会返回本身
+        /// </summary>
+        public static string Rq(this string a)
+        {
+            if (a.IsWhiteSpace())
+            {
+                return a;
+            }
+            a = a.Trim();
+            // Rbd is built once from Cmp.Qs on first use and reused by later calls.
+            if (Rbd == null)
+            {
+                Rbd = Cmp.Qs();
+            }
+            var match = Rbd.Match(a);
+            if (!match.Success)
+            {
+                // With no match, the input comes back trimmed, not exactly as it was passed in.
+                return a;
+            }
+            return match.Value?.Trim();
+        }
+        internal static bool Fe(this string a)
+        {
+            // File.Exists returns false for null, empty or invalid paths instead of throwing.
+            return System.IO.File.Exists(a);
+        }
+    }
+}
