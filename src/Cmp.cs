@@ -1,0 +1,14 @@
+using System.Text.RegularExpressions;
+using Tool.Models;
+
+namespace Tool.Common
+{
+    static class Cmp
+    {
+        /// <summary> Matches the content inside &lt;![CDATA[ … ]]&gt;, without the markers. </summary>
+        internal static Regex Qs()
+        {
+            return new Regex(@"(?<=<!\[CDATA\[)[\s\S]*?(?=\]\]>)", Co.Sic);
+        }
+    }
+}
