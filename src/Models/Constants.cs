@@ -38,7 +38,7 @@ namespace Tool.Models
     {
         internal const string Sf = "cvt";
         /// <summary> HTML comments and scripts. </summary>
-        internal const string Rx = @"<!--[\s\S]*?-->|(?i:<script\b[\s\S]*?</script>)";
+        internal const string Rx = Tg.Li + @"|(?i:<script\b[\s\S]*?</script>)";
     }
 
     static class Eb
