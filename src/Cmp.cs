@@ -1,5 +1,4 @@
 using System.Text.RegularExpressions;
-using Tool.Models;
 
 namespace Tool.Common
 {
@@ -8,7 +7,7 @@ namespace Tool.Common
         /// <summary> Matches the content inside &lt;![CDATA[ … ]]&gt;, without the markers. </summary>
         internal static Regex Qs()
         {
-            return new Regex(@"(?<=<!\[CDATA\[)[\s\S]*?(?=\]\]>)", Co.Sic);
+            return new Regex(@"(?<=<!\[CDATA\[)[\s\S]*?(?=\]\]>)", RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Compiled);
         }
     }
 }

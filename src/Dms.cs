@@ -18,7 +18,7 @@ namespace Tool.Common
 {
     class Dms
     {
-        static readonly Regex Ccr = new Regex(Ro.Se, Co.Sic);
+        static readonly Regex Ccr = new Regex(Ro.Se, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Compiled);
         /// <summary>
         /// Blank or whitespace input gives an empty string. Otherwise every match of Ccr is
         /// removed, then spaces, CR and LF are trimmed from both ends; tabs are left in place.

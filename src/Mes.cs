@@ -39,7 +39,7 @@ namespace Tool.Common
 
         private static string D { get; set; }
 
-        static readonly Regex RegDir = new Regex(Fs.Fc, Co.Sic);
+        static readonly Regex RegDir = new Regex(Fs.Fc, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
         /// <summary> 获取文件信息 </summary>
         internal static void Gpnbu(string url, out string filePath, out string fileName, string defaultName, Tem typeEnum, string fileHeaderName, Fze fe)
@@ -202,14 +202,14 @@ namespace Tool.Common
 
             if (url.IsStartsWith("http//"))
             {
-                var reg = new Regex(@"^http//", Co.Ic);
+                var reg = new Regex(@"^http//", RegexOptions.IgnoreCase);
                 newUrl = reg.Replace(url, Wa.Yk);
                 return true;
             }
 
             if (url.IsStartsWith("https//"))
             {
-                var reg = new Regex(@"^https//", Co.Ic);
+                var reg = new Regex(@"^https//", RegexOptions.IgnoreCase);
                 newUrl = reg.Replace(url, Wa.Rj);
                 return true;
             }
@@ -218,7 +218,7 @@ namespace Tool.Common
             {
                 // The lookahead matches only when no slash follows the colon: "http:host" is
                 // repaired, but "http:/host" matches no rule here and is not repaired.
-                var reg = new Regex(@"^http:(?=[^/])", Co.Ic);
+                var reg = new Regex(@"^http:(?=[^/])", RegexOptions.IgnoreCase);
                 if (reg.IsMatch(url))
                 {
                     newUrl = reg.Replace(url, Wa.Yk);
@@ -228,7 +228,7 @@ namespace Tool.Common
 
             if (url.IsStartsWith("https:"))
             {
-                var reg = new Regex(@"^https:(?=[^/])", Co.Ic);
+                var reg = new Regex(@"^https:(?=[^/])", RegexOptions.IgnoreCase);
                 if (reg.IsMatch(url))
                 {
                     newUrl = reg.Replace(url, Wa.Rj);

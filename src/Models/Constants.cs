@@ -1,8 +1,7 @@
 /*
  * Constant values: the folder prefix of each mode, URL schemes, folder and file names, page
- * extensions and the regex patterns and options.
+ * extensions and the regex patterns.
  */
-using System.Text.RegularExpressions;
 
 namespace Tool.Models
 {
@@ -77,11 +76,5 @@ namespace Tool.Models
     {
         /// <summary> HTML comments. </summary>
         internal const string Li = @"<!--[\s\S]*?-->";
-    }
-
-    static class Co
-    {
-        internal const RegexOptions Sic = RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Compiled;
-        internal const RegexOptions Ic = RegexOptions.IgnoreCase;
     }
 }
