@@ -18,9 +18,9 @@ namespace Tool.Common
 {
     class Dms
     {
-        static readonly Regex Ccr = new Regex(Ro.Se, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Compiled);
+        static readonly Regex ControlCharRegex = new Regex(Ro.Se, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Compiled);
         /// <summary>
-        /// Blank or whitespace input gives an empty string. Otherwise every match of Ccr is
+        /// Blank or whitespace input gives an empty string. Otherwise every match of ControlCharRegex is
         /// removed, then spaces, CR and LF are trimmed from both ends; tabs are left in place.
         /// </summary>
         internal static string Rcc(string a)
@@ -29,7 +29,7 @@ namespace Tool.Common
             {
                 return "";
             }
-            return Ccr.Replace(a, "").Trim(' ', '\r', '\n');
+            return ControlCharRegex.Replace(a, "").Trim(' ', '\r', '\n');
         }
 
         /// <summary>

@@ -3,7 +3,7 @@
  * malformed scheme. Gpnbu parses the address and takes the name from its path or from a configured
  * header name. For some extensions it extends that name with query entries, then GetPath and the
  * mode settings in E decide the folder. Grn supplies a name from a path that ends in a slash, Dei
- * caches a composed value in the static D, and GetSaveDirPath resolves the save root.
+ * caches a composed value in the static Cached, and GetSaveDirPath resolves the save root.
  */
 using DwrUtility;
 using System;
@@ -18,7 +18,7 @@ namespace Tool.Common
 {
     class Mes
     {
-        private static readonly Regex Regd = new Regex(@"\\");
+        private static readonly Regex BackslashRegex = new Regex(@"\\");
         /// <summary>
         /// Returns the fragment from the first "#" onward, with the "#" kept: "a.html#top" gives
         /// "#top". It returns an empty string when there is no "#" or the input is blank.
@@ -37,7 +37,7 @@ namespace Tool.Common
             return url.Substring(loc, url.Length - loc);
         }
 
-        private static string D { get; set; }
+        private static string Cached { get; set; }
 
         static readonly Regex RegDir = new Regex(Fs.Fc, RegexOptions.Singleline | RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
@@ -176,7 +176,7 @@ namespace Tool.Common
                 }
                 else
                 {
-                    result = HttpUtility.UrlDecode(Regd.Replace(result, "/"));
+                    result = HttpUtility.UrlDecode(BackslashRegex.Replace(result, "/"));
                     if (!result.EndsWith("/"))
                     {
                         result += "/";
@@ -247,15 +247,15 @@ namespace Tool.Common
         }
 
         /// <summary>
-        /// Returns the cached D when it is set; otherwise Dv builds and stores it.
+        /// Returns Cached when it is set; otherwise Dv builds and stores it.
         /// </summary>
         internal static string Dei
         {
             get
             {
-                if (!String.IsNullOrWhiteSpace(D))
+                if (!String.IsNullOrWhiteSpace(Cached))
                 {
-                    return D;
+                    return Cached;
                 }
                 return Dv();
             }
@@ -263,7 +263,7 @@ namespace Tool.Common
 
         /// <summary>
         /// Uses A when it is not blank, otherwise F.A5(), and wraps that value with F.A3() and
-        /// F.A4(). Each call rebuilds D and overwrites it.
+        /// F.A4(). Each call rebuilds Cached and overwrites it.
         /// </summary>
         internal static string Dv()
         {
@@ -272,8 +272,8 @@ namespace Tool.Common
             {
                 value = F.A5();
             }
-            D = F.A3() + value + F.A4();
-            return D;
+            Cached = F.A3() + value + F.A4();
+            return Cached;
         }
 
         internal static string GetSaveDirPath()

@@ -11,8 +11,8 @@ namespace Tool.Common
 {
     static class Obc
     {
-        private static readonly Regex Rc = new Regex(Tg.Li);
-        private static readonly Regex RcF = new Regex(So.Rx);
+        private static readonly Regex CommentRegex = new Regex(Tg.Li);
+        private static readonly Regex CommentOrScriptRegex = new Regex(So.Rx);
         internal static string Rsc(this string a)
         {
             if (a.IsWhiteSpace())
@@ -23,14 +23,14 @@ namespace Tool.Common
             switch (E.G9)
             {
                 case Dte.Yf:
-                    return RcF.Replace(a, "");
+                    return CommentOrScriptRegex.Replace(a, "");
                 default:
-                    return Rc.Replace(a, "");
+                    return CommentRegex.Replace(a, "");
             }
         }
 
 
-        static Regex Rbd { get; set; }
+        static Regex CdataRegex { get; set; }
         /// <summary>
         /// 获取<![CDATA[匹配的内容(首尾的"[]CDATA]]>")
         /// 如果没有，会返回本身
@@ -42,12 +42,12 @@ namespace Tool.Common
                 return a;
             }
             a = a.Trim();
-            // Rbd is built once from Cmp.Qs on first use and reused by later calls.
-            if (Rbd == null)
+            // CdataRegex is built once from Cmp.Qs on first use and reused by later calls.
+            if (CdataRegex == null)
             {
-                Rbd = Cmp.Qs();
+                CdataRegex = Cmp.Qs();
             }
-            var match = Rbd.Match(a);
+            var match = CdataRegex.Match(a);
             if (!match.Success)
             {
                 // With no match, the input comes back trimmed, not exactly as it was passed in.
