@@ -23,13 +23,13 @@ namespace Tool.Common
         /// Blank or whitespace input gives an empty string. Otherwise every match of ControlCharRegex is
         /// removed, then spaces, CR and LF are trimmed from both ends; tabs are left in place.
         /// </summary>
-        internal static string Rcc(string a)
+        internal static string Rcc(string text)
         {
-            if (a.IsWhiteSpace())
+            if (text.IsWhiteSpace())
             {
                 return "";
             }
-            return ControlCharRegex.Replace(a, "").Trim(' ', '\r', '\n');
+            return ControlCharRegex.Replace(text, "").Trim(' ', '\r', '\n');
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Tool.Common
         /// </summary>
         internal static string Gsd(string dir)
         {
-            string sb;
+            string name;
             var tempSavePath = string.Format(Tz.Py, E.D5, Ind.TempSaveDir);
             tempSavePath.CreateDirByFilePath();
             // When Cd.G is set, the name recorded by an earlier call is reused, but only if that
@@ -105,11 +105,11 @@ namespace Tool.Common
             }
             if (i == 1)
             {
-                sb = dir;
+                name = dir;
             }
             else
             {
-                sb = $"{dir}_{i}";
+                name = $"{dir}_{i}";
             }
             // The chosen name overwrites the record file, so the next call made with Cd.G set
             // resumes into this folder.
@@ -117,8 +117,8 @@ namespace Tool.Common
             {
                 FileHelper.DeleteFile(tempSavePath, true);
             }
-            File.WriteAllText(tempSavePath, sb, Encoding.UTF8);
-            return sb;
+            File.WriteAllText(tempSavePath, name, Encoding.UTF8);
+            return name;
         }
 
         internal static string Gtd(string dir)

@@ -13,19 +13,19 @@ namespace Tool.Common
     {
         private static readonly Regex CommentRegex = new Regex(Tg.Li);
         private static readonly Regex CommentOrScriptRegex = new Regex(So.Rx);
-        internal static string Rsc(this string a)
+        internal static string Rsc(this string html)
         {
-            if (a.IsWhiteSpace())
+            if (html.IsWhiteSpace())
             {
-                return a;
+                return html;
             }
 
             switch (E.G9)
             {
                 case Dte.Yf:
-                    return CommentOrScriptRegex.Replace(a, "");
+                    return CommentOrScriptRegex.Replace(html, "");
                 default:
-                    return CommentRegex.Replace(a, "");
+                    return CommentRegex.Replace(html, "");
             }
         }
 
@@ -35,30 +35,30 @@ namespace Tool.Common
         /// 获取<![CDATA[匹配的内容(首尾的"[]CDATA]]>")
         /// 如果没有，会返回本身
         /// </summary>
-        public static string Rq(this string a)
+        public static string Rq(this string text)
         {
-            if (a.IsWhiteSpace())
+            if (text.IsWhiteSpace())
             {
-                return a;
+                return text;
             }
-            a = a.Trim();
+            text = text.Trim();
             // CdataRegex is built once from Cmp.Qs on first use and reused by later calls.
             if (CdataRegex == null)
             {
                 CdataRegex = Cmp.Qs();
             }
-            var match = CdataRegex.Match(a);
+            var match = CdataRegex.Match(text);
             if (!match.Success)
             {
                 // With no match, the input comes back trimmed, not exactly as it was passed in.
-                return a;
+                return text;
             }
             return match.Value?.Trim();
         }
-        internal static bool Fe(this string a)
+        internal static bool Fe(this string path)
         {
             // File.Exists returns false for null, empty or invalid paths instead of throwing.
-            return System.IO.File.Exists(a);
+            return System.IO.File.Exists(path);
         }
     }
 }

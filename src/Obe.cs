@@ -13,20 +13,20 @@ namespace Tool.Common
         // The same set on every OS: what Windows forbids in a file name, control characters included.
         private const string InvalidCharacters = "<>:\"/\\|?*";
 
-        internal static string ToExcludeInvalidCharacters(string a)
+        internal static string ToExcludeInvalidCharacters(string name)
         {
-            return new string((a ?? "").Where(c => c >= ' ' && InvalidCharacters.IndexOf(c) < 0).ToArray());
+            return new string((name ?? "").Where(c => c >= ' ' && InvalidCharacters.IndexOf(c) < 0).ToArray());
         }
 
-        internal static string Tes(string a)
+        internal static string Tes(string path)
         {
-            return a.TrimEndSlash();
+            return path.TrimEndSlash();
         }
 
         /// <summary> The absolute Uri, or null when the string is not one. </summary>
-        internal static Uri ToUr(string a)
+        internal static Uri ToUr(string url)
         {
-            return Uri.TryCreate(a, UriKind.Absolute, out var uri) ? uri : null;
+            return Uri.TryCreate(url, UriKind.Absolute, out var uri) ? uri : null;
         }
 
         /// <summary> The query's entries, split at "&amp;", blanks skipped. </summary>

@@ -10,29 +10,29 @@ namespace DwrUtility
 {
     public static class StringExtensions
     {
-        public static bool IsWhiteSpace(this string a)
+        public static bool IsWhiteSpace(this string text)
         {
-            return string.IsNullOrWhiteSpace(a);
+            return string.IsNullOrWhiteSpace(text);
         }
 
-        public static bool HasValue(this string a)
+        public static bool HasValue(this string text)
         {
-            return !string.IsNullOrWhiteSpace(a);
+            return !string.IsNullOrWhiteSpace(text);
         }
 
-        public static bool IsEquals(this string a, string b)
+        public static bool IsEquals(this string text, string other)
         {
-            return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
+            return string.Equals(text, other, StringComparison.OrdinalIgnoreCase);
         }
 
-        public static bool IsStartsWith(this string a, string value)
+        public static bool IsStartsWith(this string text, string value)
         {
-            return a != null && a.StartsWith(value, StringComparison.OrdinalIgnoreCase);
+            return text != null && text.StartsWith(value, StringComparison.OrdinalIgnoreCase);
         }
 
-        public static string TrimEndSlash(this string a)
+        public static string TrimEndSlash(this string path)
         {
-            return a?.TrimEnd('/', '\\');
+            return path?.TrimEnd('/', '\\');
         }
 
         public static void CreateDirByFilePath(this string filePath)
