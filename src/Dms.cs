@@ -38,8 +38,7 @@ namespace Tool.Common
         /// </summary>
         internal static string Gdn(string domain)
         {
-            var first = GetFirstAbbr();
-            return first + "_" + Obe.ToExcludeInvalidCharacters(domain);
+            return GetFirstAbbr() + "_" + Obe.ToExcludeInvalidCharacters(domain);
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace Tool.Common
             // For these four extensions, up to five query entries are joined with "_" and added
             // after a "-". The result is then URL-decoded, so the same page with different queries
             // gets different names.
-            if ((suffix.IsEquals(Tz.Wd) || suffix.IsEquals(Tz.Cz) || suffix.IsEquals(Tz.Pm) || suffix.IsEquals(Tz.Ej)))
+            if (suffix.IsEquals(Tz.Wd) || suffix.IsEquals(Tz.Cz) || suffix.IsEquals(Tz.Pm) || suffix.IsEquals(Tz.Ej))
             {
                 var queryList = Obe.ToQueryList(uri)
                     .Take(5)
